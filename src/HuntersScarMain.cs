@@ -81,9 +81,9 @@ namespace HuntersScar
                     // REPLACE "FaceB#" SPRITES WITH THE SCARRED VERSION
                     if (facename.StartsWith("FaceB"))
                     {
-                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element2) && !facename.EndsWith("2") && !facename.EndsWith("3") && !facename.EndsWith("5") && !facename.EndsWith("6") && !facename.EndsWith("7"))
+                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element) && !facename.EndsWith("2") && !facename.EndsWith("3") && !facename.EndsWith("5") && !facename.EndsWith("6") && !facename.EndsWith("7"))
                         {
-                            sLeaser.sprites[9].element = element2;
+                            sLeaser.sprites[9].element = element;
                             sLeaser.sprites[9].color = Color.white;
                             sLeaser.sprites[9].scaleX = 1f;
                         }
@@ -92,9 +92,9 @@ namespace HuntersScar
                     // REPLACE DEAD FACE!
                     if (facename.StartsWith("FaceDead"))
                     {
-                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element3))
+                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element))
                         {
-                            sLeaser.sprites[9].element = element3;
+                            sLeaser.sprites[9].element = element;
                             sLeaser.sprites[9].color = Color.white;
                             sLeaser.sprites[9].scaleX = 1f;
                         }
@@ -103,9 +103,9 @@ namespace HuntersScar
                     // STUNNED FACE!
                     if (facename.StartsWith("FaceStunned"))
                     {
-                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element4))
+                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element))
                         {
-                            sLeaser.sprites[9].element = element4;
+                            sLeaser.sprites[9].element = element;
                             sLeaser.sprites[9].color = Color.white;
                             sLeaser.sprites[9].scaleX = 1f;
                         }
@@ -126,9 +126,9 @@ namespace HuntersScar
                     }
                     if (facename.StartsWith("FaceB"))
                     {
-                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element1) && !facename.EndsWith("4"))
+                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element) && !facename.EndsWith("4"))
                         {
-                            sLeaser.sprites[9].element = element1;
+                            sLeaser.sprites[9].element = element;
                             sLeaser.sprites[9].color = Color.white;
                             sLeaser.sprites[9].scaleX = 1f;
                         }
@@ -152,9 +152,9 @@ namespace HuntersScar
 
                     if (facename.StartsWith("FaceB"))
                     {
-                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element2) && self.player.flipDirection > 0)
+                        if (atlas._elementsByName.TryGetValue("Scar" + facename, out FAtlasElement element) && self.player.flipDirection > 0)
                         {
-                            sLeaser.sprites[9].element = element2;
+                            sLeaser.sprites[9].element = element;
                             sLeaser.sprites[9].color = Color.white;
                             sLeaser.sprites[9].scaleX = 1f;
                         }
